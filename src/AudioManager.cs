@@ -50,8 +50,8 @@ public class AudioManager : MonoBehaviour
     private static float sfxVolume = 0.75f;
 
     /// <summary>
-    /// Does nothing if a manager already exists; otherwise it builds an empty manager whose sources
-    /// and clips are unset.
+    /// Does nothing if a manager already exists; otherwise it builds a manager whose sound source is
+    /// an AudioSource on its own GameObject, with no music source and its clips unset.
     /// </summary>
     public static void Init()
     {
@@ -63,7 +63,7 @@ public class AudioManager : MonoBehaviour
         GameObject new_go = new GameObject();
         new_go.name = "AudioManager";
 
-        new_go.AddComponent<AudioManager>();
+        new_go.AddComponent<AudioManager>().soundSource = new_go.AddComponent<AudioSource>();
     }
 
     void Awake()
@@ -76,8 +76,8 @@ public class AudioManager : MonoBehaviour
 
         IsEnterListen = false;
 
-        // The track list is used only when music is on and the list is not empty; otherwise Update
-        // may still index an empty list.
+        // The track list is used only when music is on and the list is not empty; with music on
+        // and an empty list, Update may still index it.
         if (playMusic && musicList != null && musicList.Count > 0)
         {
             
@@ -146,7 +146,7 @@ public class AudioManager : MonoBehaviour
     void Update()
     {
         // A track that has ended is replaced here, as native looping was turned off in Awake.
-        if (musicSource != null && !musicSource.isPlaying)
+        if (playMusic && musicSource != null && !musicSource.isPlaying)
         {
             // If shuffle is enabled, pick a random track to play.
             if (shuffle)
@@ -156,10 +156,11 @@ public class AudioManager : MonoBehaviour
             // Play the next track.
             else
             {
-                // The clip at currentTrackID plays, then the index moves on and wraps to 0 after
-                // the last track.
-                musicSource.clip = musicList[currentTrackID]; currentTrackID++;
+                // The index moves on from the track that ended, wrapping to 0 after the last
+                // track, then that clip plays.
+                currentTrackID++;
                 if (currentTrackID == musicList.Count) { currentTrackID = 0; }
+                musicSource.clip = musicList[currentTrackID];
             }
 
             // Play the clip.
@@ -174,7 +175,7 @@ public class AudioManager : MonoBehaviour
             Init();
         }
 
-        // Throws if buttonClick is unset or the manager was just created without a sound source.
+        // An unset buttonClick sounds nothing.
         instance._PlaySound(instance.buttonClick);
     }
 

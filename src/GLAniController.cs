@@ -78,9 +78,8 @@ public class GLAniController : MonoBehaviour
 
         if (gameobj_animtor != null)
         {
-            // Returns true once the base layer has played to its end, so the name reads the other
-            // way round from the result.
-            return gameobj_animtor.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1.0f;
+            // True while the base layer has not yet played to its end.
+            return gameobj_animtor.GetCurrentAnimatorStateInfo(0).normalizedTime < 1.0f;
         }
 
         return false;

@@ -68,6 +68,9 @@ public class PetData : MonoBehaviour
 
         // 是否已经购买
         SetPetIsBuy(GameSaveManager.getPetIsBuy(PetName));
+
+        // 场景标识
+        SetPetSceneTag(GameSaveManager.getPetSceneTag(PetName));
     }
 
     // 基础
