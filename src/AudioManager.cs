@@ -76,8 +76,7 @@ public class AudioManager : MonoBehaviour
 
         IsEnterListen = false;
 
-        // The track list is used only when music is on and the list is not empty; with music on
-        // and an empty list, Update may still index it.
+        // The track list is used only when music is on and the list is not empty.
         if (playMusic && musicList != null && musicList.Count > 0)
         {
             
@@ -124,8 +123,8 @@ public class AudioManager : MonoBehaviour
             SetMusicVolume(0.0f);
         }
         // Play is called again even if Awake already started a track, which restarts the current
-        // clip.
-        if(musicSource) {
+        // clip; with playMusic off nothing plays.
+        if(playMusic && musicSource) {
             musicSource.Play();
         }
 
@@ -146,7 +145,7 @@ public class AudioManager : MonoBehaviour
     void Update()
     {
         // A track that has ended is replaced here, as native looping was turned off in Awake.
-        if (playMusic && musicSource != null && !musicSource.isPlaying)
+        if (playMusic && musicList != null && musicList.Count > 0 && musicSource != null && !musicSource.isPlaying)
         {
             // If shuffle is enabled, pick a random track to play.
             if (shuffle)

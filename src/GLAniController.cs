@@ -12,8 +12,8 @@ public class GLAniController : MonoBehaviour
     //===================动作播放控制===========================
     private bool _IsPlayAnimationIdle;      // 表示是否可以播放Idle动画
     /// <summary>
-    /// Holds the animator speed from the last trigger; MResumeAnimation restores it after MStopAll
-    /// sets the speed to 0.
+    /// Holds the animator speed from the last trigger made while not stopped; MResumeAnimation
+    /// restores it after MStopAll sets the speed to 0.
     /// </summary>
     private float current_sleep;             // 用于停止动画之前的速度缓存
     public string m_currentAniClip = string.Empty;
@@ -107,9 +107,10 @@ public class GLAniController : MonoBehaviour
 
         if (gameobj_animtor != null)
         {
-            // The speed is cached before the trigger; if MStopAll ran just before, the cache holds
-            // 0.
-            current_sleep = gameobj_animtor.speed;
+            // The speed is cached before the trigger; a speed of 0 left by MStopAll is not cached,
+            // so the cache keeps the speed from before the stop.
+            if (gameobj_animtor.speed != 0.0f)
+                current_sleep = gameobj_animtor.speed;
 
             // Triggers must have the same names as the clip strings in the Animator controller.
             gameobj_animtor.SetTrigger(clipName);
@@ -132,7 +133,8 @@ public class GLAniController : MonoBehaviour
 
         if (gameobj_animtor != null)
         {
-            current_sleep = gameobj_animtor.speed;
+            if (gameobj_animtor.speed != 0.0f)
+                current_sleep = gameobj_animtor.speed;
 
             gameobj_animtor.SetTrigger(clipName);
             m_currentAniClip = clipName;

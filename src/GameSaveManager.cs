@@ -336,9 +336,8 @@ public class GameSaveManager
             // Each entry splits on '+', so a food name that holds '+' breaks parsing.
             string[] _fdata = _foodlist[i].Split('+');
 
-            // This is a substring test: a saved name that is part of the given name counts as a
-            // match.
-            if (name.Contains(_fdata[0]))
+            // Only a saved name equal to the given name counts as a match.
+            if (name == _fdata[0])
             {
                 is_have = true;
         

@@ -41,15 +41,14 @@ public class PetCameraManager : MonoBehaviour {
                 snap = ReturnCameraBound();
 
 
-                // Look-at uses the new, clamped position and a rate five times follow_smoothness;
-                // lookat_smoothness plays no part.
+                // Look-at uses the new, clamped position and a rate five times lookat_smoothness.
                 camera.position = snap;
 
 
 
                 // to lookat
 
-                camera.rotation = Quaternion.Slerp(camera.rotation, Quaternion.LookRotation(target_to_lookat.position - camera.position), follow_smoothness * Time.deltaTime * 5);
+                camera.rotation = Quaternion.Slerp(camera.rotation, Quaternion.LookRotation(target_to_lookat.position - camera.position), lookat_smoothness * Time.deltaTime * 5);
             }
 
             // 限制最大最小值

@@ -35,9 +35,14 @@ public class AudioTests
         }
 
         Build.Clean();
-        AudioManager off = Build.Audio(m => { m.musicList = new List<AudioClip>(music); m.playMusic = false; });
+        AudioManager off = Build.Audio(m => { m.musicList = new List<AudioClip>(music); m.playMusic = false; m.musicSource.clip = music[0]; });
         EngineLoop.Step(0.1f);
         Assert.False(off.musicSource.isPlaying);
+
+        Build.Clean();
+        AudioManager empty = Build.Audio();
+        EngineLoop.Step(0.1f);
+        Assert.False(empty.musicSource.isPlaying);
     }
 
     [Fact]

@@ -59,6 +59,10 @@ public class PetTests
         ani.MResumeAnimation();
         EngineLoop.Step(0.5f);
         Assert.False(ani.IsAnimationPlaying());
+        ani.MStopAll();
+        ani.MStartWalk();
+        ani.MResumeAnimation();
+        Assert.Equal(1, animator.speed);
 
         ani.MStartMicListenAnimation();
         ani.MStartMicSpeakAnimation();

@@ -43,6 +43,9 @@ public class SaveTests
         Assert.Equal(new[] { "Fish+1", "Milk+1" }, GameSaveManager.GetCurrentFood());
         GameSaveManager.AddCurrentFood("Fish", -1);
         Assert.Equal(new[] { "Milk+1" }, GameSaveManager.GetCurrentFood());
+
+        GameSaveManager.AddCurrentFood("Milkshake", 2);
+        Assert.Equal(new[] { "Milk+1", "Milkshake+2" }, GameSaveManager.GetCurrentFood());
     }
 
     [Fact]
