@@ -15,7 +15,7 @@ public class GLAniController : MonoBehaviour
     /// Holds the animator speed from the last trigger made while not stopped; MResumeAnimation
     /// restores it after MStopAll sets the speed to 0.
     /// </summary>
-    private float current_sleep;             // 用于停止动画之前的速度缓存
+    private float current_speed;             // 用于停止动画之前的速度缓存
     public string m_currentAniClip = string.Empty;
 
     //============需要播放的动作================
@@ -110,7 +110,7 @@ public class GLAniController : MonoBehaviour
             // The speed is cached before the trigger; a speed of 0 left by MStopAll is not cached,
             // so the cache keeps the speed from before the stop.
             if (gameobj_animtor.speed != 0.0f)
-                current_sleep = gameobj_animtor.speed;
+                current_speed = gameobj_animtor.speed;
 
             // Triggers must have the same names as the clip strings in the Animator controller.
             gameobj_animtor.SetTrigger(clipName);
@@ -134,7 +134,7 @@ public class GLAniController : MonoBehaviour
         if (gameobj_animtor != null)
         {
             if (gameobj_animtor.speed != 0.0f)
-                current_sleep = gameobj_animtor.speed;
+                current_speed = gameobj_animtor.speed;
 
             gameobj_animtor.SetTrigger(clipName);
             m_currentAniClip = clipName;
@@ -170,7 +170,7 @@ public class GLAniController : MonoBehaviour
         if (gameobj_animtor != null)
         {
             // Resuming before any animation has been triggered sets the speed to 0.
-            gameobj_animtor.speed = current_sleep;
+            gameobj_animtor.speed = current_speed;
         }
     }
 
