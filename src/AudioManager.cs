@@ -116,8 +116,7 @@ public class AudioManager : MonoBehaviour
     // 初始化管理器里的音量
     private void InitVolume()
     {
-        Boolean music = GameSaveManager.GetIsMusic();
-        if(music) {
+        if(GameSaveManager.GetIsMusic()) {
             SetMusicVolume(1.0f);
         }else{
             SetMusicVolume(0.0f);
@@ -128,8 +127,7 @@ public class AudioManager : MonoBehaviour
             musicSource.Play();
         }
 
-        Boolean sound = GameSaveManager.GetIsSound();
-        if(sound) {
+        if(GameSaveManager.GetIsSound()) {
             SetSFXVolume(1.0f);
         }else{
             SetSFXVolume(0.0f);
